@@ -237,14 +237,13 @@ public class levelsManager : MonoBehaviour {
 		}
 		
 		
-		// Passing 1 unit beyond the checkpoint clears the level once; distance stays zero in timed
-		// levels unless the checkpoint is reached.
+		// Passing 1 unit beyond the checkpoint ends the level once (cleared only after an arrest);
+		// distance stays zero in timed levels unless the checkpoint is reached.
 		if ((distance<=-1 && triggered==false))
 		{
 			triggered =true;
 			
 			levelTriggerFtn();
-			GUIScript.levelClearFtn();
 		}
 		}
 	}//update
