@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class scoreScript : MonoBehaviour {
+	public static int score;
+	public static int reward;
+}
