@@ -47,12 +47,18 @@ public static class Program {
 		case "menu":
 			race = null;
 			menu = Scenes.LoadMenu ();
+			Console.WriteLine (string.Format (CultureInfo.InvariantCulture, "menu sounds at volume {0:F2}", menu.sounds.police.audio.volume));
 			foreach (levelPreferences level in menu.levels)
 				Console.WriteLine (level.name + ": " + (level.lockImage.activeSelf ? "locked" : "unlocked, star " + level.star.sprite.name));
 			return true;
 		case "race":
 			menu = null;
 			race = Scenes.LoadRace ();
+			GameObject chosen = race.car.GetComponent<carSwitchScript> ().playerCar;
+			carSoundsManager sounds = race.car.GetComponent<carSoundsManager> ();
+			Console.WriteLine (string.Format (CultureInfo.InvariantCulture, "{0}, {1}, sound volume {2:F2}, music volume {3:F2}",
+				chosen == null ? "no car chosen" : chosen.name, Array.Exists (GameObject.FindGameObjectsWithTag ("cars"), c => c.transform.parent.name.Contains ("two way")) ? "two-way traffic" : "one-way traffic",
+				sounds.engineSound.volume, sounds.bgMusic.volume));
 			Console.WriteLine (Status ());
 			return true;
 		case "tilt":
@@ -130,6 +136,14 @@ public static class Program {
 			status += string.Format (CultureInfo.InvariantCulture, " | progress {0:F2}", levels.CareerFG.fillAmount);
 		if (race.chaser != null && race.chaser.gameObject.activeSelf)
 			status += string.Format (CultureInfo.InvariantCulture, " | {0} at {1:+0.0;-0.0}", race.chaser.name, race.chaser.position.z - car.transform.position.z);
+		GameObject next = null;
+		foreach (GameObject other in GameObject.FindGameObjectsWithTag ("cars"))
+			if (other.transform.position.z > car.transform.position.z && (next == null || other.transform.position.z < next.transform.position.z))
+				next = other;
+		if (next != null)
+			status += string.Format (CultureInfo.InvariantCulture, " | next car at +{0:F1} x {1:F2}", next.transform.position.z - car.transform.position.z, next.transform.position.x);
+		desertTrack road = car.GetComponent<desertTrack> ();
+		status += string.Format (CultureInfo.InvariantCulture, " | road to z {0:F0}", System.Math.Max (road.Track[0].transform.position.z, road.Track[1].transform.position.z) + 95.32f);
 		UnityEngine.UI.Text warning = race.gangsterWarning != null ? race.gangsterWarning.warningText : race.police.warningText;
 		if (warning.gameObject.activeSelf)
 			status += " | " + warning.text;
@@ -142,6 +156,11 @@ public static class Program {
 			effects += " cameraShake";
 		if (race.intro != null && race.intro.lightPanel.activeSelf)
 			effects += " lightPanel";
+		if (race.intro != null && race.intro.fadeoutImage.transform.parent.gameObject.activeSelf)
+			effects += string.Format (CultureInfo.InvariantCulture, " intro (fade {0:F1})", race.intro.fadeoutImage.color.a);
+		foreach (string view in new[] { "brakeView", "boostView", "crashView" })
+			if (race.shake.animation.IsPlaying (view))
+				effects += " " + view;
 		if (effects != "")
 			status += " | shows" + effects;
 		foreach (GameObject panel in new[] { race.gui.revivePanel, race.gui.gameOverPanel, race.gui.levelClearPanel })

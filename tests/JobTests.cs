@@ -18,6 +18,7 @@ public class JobTests {
 		Assert.NotEqual (wheel, car.wheelFL.localEulerAngles.x);
 		Game.Run (20);
 		Assert.Equal (38, car.speed_now);
+		Assert.Equal (-8, car.cameraScipt.transform.position.z - car.transform.position.z, 3);
 		Assert.Equal (38 * 4 - 144, car.speedometerNeedle.transform.localEulerAngles.z, 2);
 		carSoundsManager sounds = car.GetComponent<carSoundsManager> ();
 		Assert.True (sounds.engineSound.isPlaying);
@@ -99,6 +100,16 @@ public class JobTests {
 		Assert.Equal (1.3f + Scenes.laneWidth, ahead.transform.position.x, 3);
 		Assert.False (ahead.GetComponent<TrafficControl> ().checkForLaneChange);
 		Assert.False (race.car.isDead);
+
+		race = Game.Race ("Chase");
+		Game.Run (3.1f);
+		GameObject oncoming = Game.Traffic ("oncoming car 1");
+		Game.Place (oncoming, 1.3f, race.car.transform.position.z + 45);
+		race.car.headlightFtn ();
+		Game.Run (0.5f);
+		Assert.Equal (1.3f + Scenes.laneWidth, oncoming.transform.position.x, 3);
+		race.car.headlightOffFtn ();
+		Assert.False (race.car.headlights.activeSelf);
 	}
 
 	[Fact]
@@ -193,9 +204,14 @@ public class JobTests {
 		Assert.True (race.friction.smokeEffect.activeSelf);
 		Assert.True (race.friction.dashBoardView.animation.IsPlaying ("dashboardShake"));
 		Assert.True (race.shake.enabled);
-		Game.Run (0.6f);
+		Game.Run (0.1f);
+		Assert.True (race.shake.transform.localPosition.sqrMagnitude > 0);
+		Game.Run (0.5f);
 		Assert.False (race.friction.Rightfriction.activeSelf);
 		Assert.False (race.shake.enabled);
+		Input.acceleration = new Vector3 (-1, 0, 0);
+		Assert.True (Game.Until (() => race.friction.leftfriction.activeSelf, 3));
+		Assert.False (race.friction.Rightfriction.activeSelf);
 	}
 
 	[Fact]
@@ -283,6 +299,7 @@ public class JobTests {
 		Assert.True (levels.careerMapPanel.activeSelf);
 		Game.Run (30);
 		Assert.InRange (levels.CareerFG.fillAmount, 0.2f, 0.3f);
+		Assert.Equal (levels.CareerFG.fillAmount * 540 - 280, levels.carImage.transform.localPosition.x, 2);
 		Assert.True (Game.Until (() => race.gui.gameOverPanel.activeSelf, 120));
 		Assert.True (race.car.transform.position.z > 4000);
 		Assert.False (race.gui.levelClearPanel.activeSelf);

@@ -15,7 +15,6 @@ namespace UnityEngine {
 	}
 
 	public enum PlayMode {
-		StopSameLayer = 0,
 		StopAll = 4
 	}
 
