@@ -134,8 +134,7 @@ public static class Program {
 			status += " | timer " + levels.timerText.text + (levels.timerText.color.Equals (levels.red) ? " (red)" : "");
 		if (levels.careerMapPanel.activeSelf)
 			status += string.Format (CultureInfo.InvariantCulture, " | progress {0:F2}", levels.CareerFG.fillAmount);
-		if (race.chaser != null && race.chaser.gameObject.activeSelf)
-			status += string.Format (CultureInfo.InvariantCulture, " | {0} at {1:+0.0;-0.0}", race.chaser.name, race.chaser.position.z - car.transform.position.z);
+		status += string.Format (CultureInfo.InvariantCulture, " | {0} at {1:+0.0;-0.0}", race.chaser.name, race.chaser.position.z - car.transform.position.z);
 		GameObject next = null;
 		foreach (GameObject other in GameObject.FindGameObjectsWithTag ("cars"))
 			if (other.transform.position.z > car.transform.position.z && (next == null || other.transform.position.z < next.transform.position.z))
