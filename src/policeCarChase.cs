@@ -54,7 +54,7 @@ public class policeCarChase : MonoBehaviour {
 	warningText.text = "SPEED UP!!! 5";
 		timer = 4;
 		Invoke("warningFtn",1.5f);
-		// warningOnce keeps repeated calls from starting more countdowns until revive.
+		// warningOnce keeps repeated calls from starting more countdowns until revive or a cancel.
 		warningOnce = false;
 	}
 	}
@@ -99,6 +99,7 @@ public class policeCarChase : MonoBehaviour {
 			warningText.gameObject.SetActive(false);
 			warningText.text = "SPEED UP!!! 5";
 			timer = 4;
+			warningOnce = true;
 			
 		}
 		
@@ -126,7 +127,7 @@ public class policeCarChase : MonoBehaviour {
 			transform.position = Vector3.MoveTowards(transform.position,target.position,caughtSpeed*Time.deltaTime);
 			
 			float sepeed = caughtSpeed*Time.deltaTime;
-			child.localEulerAngles = new Vector3(child.localEulerAngles.x,Mathf.Lerp(child.localEulerAngles.x, rotateAngle, sepeed),child.localEulerAngles.z);
+			child.localEulerAngles = new Vector3(child.localEulerAngles.x,Mathf.LerpAngle(child.localEulerAngles.y, rotateAngle, sepeed),child.localEulerAngles.z);
 		}
 	}
 	

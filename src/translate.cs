@@ -120,6 +120,8 @@ public class translate : MonoBehaviour {
 		startGame = false;
 		brakeEffectOnce = true;
 		applyingBrake = applyingNitro = applyingBoost = false;
+		boostEndFtn ();
+		nitroEndFtn ();
 		hornSound.gameObject.SetActive (false);
 		headlights.SetActive (false);
 
@@ -129,6 +131,8 @@ public class translate : MonoBehaviour {
 		startGame = true;
 		brokenglassImage.SetActive (false);
 		explosion.SetActive (false);
+		StopCoroutine ("increaseSpeed");
+		StopCoroutine ("setAnimation");
 		StartCoroutine ("increaseSpeed", 2f);
 		StartCoroutine ("setAnimation", 5f);
 		// Stops any braking left over from a timer-out crash before speed builds up again.
@@ -451,8 +455,7 @@ public class translate : MonoBehaviour {
 			speed_now =0;
 			transform.position = Vector3.MoveTowards(transform.position, target.position, 10 * Time.deltaTime);
 			float step = 10 * Time.deltaTime;
-			// Lerps the y angle from the current x angle rather than from y.
-			transform.localEulerAngles = new Vector3(transform.localEulerAngles.x, Mathf.Lerp(transform.localEulerAngles.x,rotateAngle,step), transform.localEulerAngles.z);
+			transform.localEulerAngles = new Vector3(transform.localEulerAngles.x, Mathf.LerpAngle(transform.localEulerAngles.y,rotateAngle,step), transform.localEulerAngles.z);
 				}
 	}
 	float reviveTime;

@@ -55,7 +55,7 @@ public class warningScript : MonoBehaviour {
 	public void showWarningFtn()
 	{
 		// The warningOnce guard stops repeated calls from starting parallel countdowns; revive
-		// sets it back to true.
+		// and a cancelled countdown set it back to true.
 		if(warningOnce==true)
 		{
 			player.audio.PlayOneShot(warningSound);
@@ -109,6 +109,7 @@ public class warningScript : MonoBehaviour {
 			warningText.gameObject.SetActive(false);
 			warningText.text="PULL OVER!!! 5";
 			timer=4;
+			warningOnce=true;
 		}
 	}
 

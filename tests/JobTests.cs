@@ -167,6 +167,8 @@ public class JobTests {
 		Race race = Game.Race ("Levels", 3);
 		translate car = race.car;
 		Game.Run (3.1f);
+		car.boostFtn ();
+		car.nitroFtn ();
 		Game.Place (Game.Traffic ("traffic car 3"), 1.3f, car.transform.position.z + 5);
 		Game.Run (2);
 		race.reviveFtn ();
@@ -174,9 +176,14 @@ public class JobTests {
 		Assert.Equal ("Play", translate.gameMode);
 		Assert.False (car.isDead);
 		Assert.False (car.brokenglassImage.activeSelf);
-		float z = car.transform.position.z;
+		Assert.False (car.boostEffect.activeSelf);
+		Assert.False (car.camScript.enabled);
+		float z = car.transform.position.z, nitro = car.nitroImage.fillAmount;
 		Game.Run (1);
 		Assert.True (car.transform.position.z > z + 15);
+		Game.Run (1.5f);
+		Assert.Equal (car.translateSpeed + 3, car.speed_now);
+		Assert.Equal (nitro, car.nitroImage.fillAmount);
 
 		Game.Place (Game.Traffic ("traffic car 2"), car.transform.position.x, car.transform.position.z + 5);
 		Game.Run (2);
@@ -349,16 +356,21 @@ public class JobTests {
 
 	[Fact]
 	public void Job20_PoliceChaseArrestsAndGettingAheadCancels () {
-		Race race = Game.Race ("Chase");
+		Race race = Game.Race ("Chase", 0, false);
 		Assert.True (Game.Until (() => race.police.warningText.gameObject.activeSelf, 5));
 		race.car.nitroFtn ();
 		Assert.True (Game.Until (() => !race.police.warningText.gameObject.activeSelf, 3));
 		Assert.Equal ("SPEED UP!!! 5", race.police.warningText.text);
+		race.car.nitroEndFtn ();
+		race.car.brakeFtn ();
+		Assert.True (Game.Until (() => race.police.warningText.gameObject.activeSelf, 40));
 
 		race = Game.Race ("Chase");
 		Assert.True (Game.Until (() => race.car.isCaught, 15));
 		Assert.Equal ("You Got Arrested!!", race.police.warningText.text);
 		Assert.True (Game.Until (() => race.car.stopAfterCaught, 5));
+		Assert.Equal (60, race.car.transform.localEulerAngles.y, 0);
+		Assert.Equal (300, race.police.child.localEulerAngles.y, 0);
 	}
 
 	[Fact]

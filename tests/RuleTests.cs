@@ -66,6 +66,9 @@ public class RuleTests {
 		Assert.Equal ("PULL OVER!!! 5", race.gangsterWarning.warningText.text);
 		Game.Run (5);
 		Assert.False (race.car.isCaught);
+		race.car.boostEndFtn ();
+		race.car.brakeFtn ();
+		Assert.True (Game.Until (() => race.gangsterWarning.warningText.gameObject.activeSelf, 30));
 	}
 
 	[Fact]
