@@ -403,6 +403,11 @@ public class JobTests {
 		Assert.Equal (x + 120, menu.cloud.position.x, 0);
 	}
 
+	[Fact]
+	public void Job24_PushNotificationFlagsAreDistinctBits () {
+		Assert.False ((AdColony.PubServicesPushNotificationType.Badge | AdColony.PubServicesPushNotificationType.Sound).HasFlag (AdColony.PubServicesPushNotificationType.Alert));
+	}
+
 	static Animation Camera (Race race) {
 		return race.shake.animation;
 	}

@@ -27,6 +27,6 @@ namespace AdColony {
 		/// <summary>
 		/// Indicates that a push notification should display an alert.
 		/// </summary>
-		Alert = 3
+		Alert = 4
 	}
 }
