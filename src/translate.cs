@@ -12,7 +12,7 @@ public class translate : MonoBehaviour {
 	public Transform[] oneWayRamps,twoWaysRamps;
 	public Transform rampTarget;
 	public static bool rampStarted;
-	bool Ramponce;
+	bool rampOnce;
 	public bool AirTimeStarted;
 	public bool disableControls;
 	public GameObject shockwaveEffect;
@@ -44,7 +44,7 @@ public class translate : MonoBehaviour {
 	public Transform COM;
 	public Transform childPlayer;
 	public Transform player;
-	float z_position;
+	float x_position;
 	public float speed_now,steerValue,max_speed,steerSpeed,boostSpeed,nitroSpeed,translateSpeed;
 	public bool applyingBrake,applyingBoost,applyingNitro;
 	GameObject target_obj;
@@ -68,7 +68,7 @@ public class translate : MonoBehaviour {
 		} else {
 			ramps = twoWaysRamps;
 		}
-		Ramponce = true;
+		rampOnce = true;
 		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
 		// Nitro is set to 1 on every load, so the check below against 0 is never true at this
 		// point.
@@ -96,7 +96,7 @@ public class translate : MonoBehaviour {
 		applyingBrake = false;
 		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
 		speed_now = translateSpeed;
-		z_position = transform.position.x;
+		x_position = transform.position.x;
 		StartCoroutine ("increaseSpeed", 2f);
 		StartCoroutine ("setAnimation", 5f);
 		healthPerHit = 0.1f;
@@ -127,7 +127,7 @@ public class translate : MonoBehaviour {
 
 		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
 		speed_now = translateSpeed;
-		z_position = player.transform.position.x;
+		x_position = player.transform.position.x;
 		startGame = true;
 		brokenglassImage.SetActive (false);
 		explosion.SetActive (false);
@@ -252,7 +252,7 @@ public class translate : MonoBehaviour {
 				endit = true;
 				AirTimeStarted = true;
 				disableControls = false;
-				z_position = player.transform.position.x;
+				x_position = player.transform.position.x;
 				transform.Translate (Vector3.forward * 40 * Time.deltaTime);
 				this.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionZ | RigidbodyConstraints.FreezeRotation;
 				this.GetComponent<Rigidbody>().AddForce(Vector3.forward*120*Time.deltaTime,ForceMode.VelocityChange);
@@ -310,7 +310,7 @@ public class translate : MonoBehaviour {
 						endit = true;
 						AirTimeStarted = true;
 						disableControls = false;
-						z_position = player.transform.position.x;
+						x_position = player.transform.position.x;
 						transform.Translate (Vector3.forward * 40 * Time.deltaTime);
 						this.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionZ | RigidbodyConstraints.FreezeRotation;
 						this.GetComponent<Rigidbody>().AddForce(Vector3.forward*120*Time.deltaTime,ForceMode.VelocityChange);
@@ -362,15 +362,15 @@ public class translate : MonoBehaviour {
 			}
 		}
 		public void RampStarted() {	
-			// Ramponce stops a second rampEnter trigger from restarting the counter in mid-ramp.
+			// rampOnce stops a second rampEnter trigger from restarting the counter in mid-ramp.
 			// rampEnded sets it again.
-			if(Ramponce){//this is a simple bool 			
+			if(rampOnce){//this is a simple bool 			
 						rampStarted = true;	
 						disableControls = true;
    					increaseTimeScale ();
 						rampCounter = 0;
 						endit = false;
-						Ramponce = false;
+						rampOnce = false;
 			}
 	}	
 	void rampEnded () {
@@ -379,7 +379,7 @@ public class translate : MonoBehaviour {
 		this.transform.eulerAngles = Vector3.zero;
 		this.transform.position = new Vector3(transform.position.x,2.233f,transform.position.z);
 		this.transform.GetChild (0).localPosition = new Vector3 (this.transform.GetChild (0).localPosition.x, 0, 0);
-		Ramponce = true;
+		rampOnce = true;
 		rampStarted = false;	
 		resetTimeScale ();
 		shockwaveEffect.SetActive (true);
@@ -499,7 +499,7 @@ public class translate : MonoBehaviour {
 		moveRight = false;
 		MoveAfterHit = false;
 		// Sets the new lane as the steering anchor so that steerCar does not pull the car back.
-		z_position = player.transform.position.x;
+		x_position = player.transform.position.x;
 	}
 	void rotateTires () {
 		wheelFL.Rotate (200*speed_now*Time.deltaTime,0,0);
@@ -557,10 +557,10 @@ public class translate : MonoBehaviour {
 
 		if (!levelClear) {
 			showSkidMarks ();
-			// z_position holds the last lateral x the car was steered to, and the else branches
+			// x_position holds the last lateral x the car was steered to, and the else branches
 			// below snap the car back to it. Comparing it with the 3.861 edge stops further right
 			// steering once the car has been clamped there.
-			if (steerValue > 0.04f && z_position != 3.861f) {
+			if (steerValue > 0.04f && x_position != 3.861f) {
 					if (player.transform.position.x < 3.861f) {
 						// The tilt is scaled by 50 and capped at 8 degrees, so any tilt of 0.16 or
 						// more gives the largest lean.
@@ -574,13 +574,13 @@ public class translate : MonoBehaviour {
 						// * steerValue * deltaTime. For example, steerSpeed 10 with tilt 0.5 at 60
 						// fps moves the car about 0.083 units in a frame.
 						player.transform.position += new Vector3 (steerSpeed * steerValue * (rotateSpeed - 49) * Time.deltaTime, 0, 0);
-						z_position = player.transform.position.x;
+						x_position = player.transform.position.x;
 					}else if(player.transform.position.x > 3.861f){
 						player.transform.position = new Vector3(3.861f,player.transform.position.y,player.transform.position.z);
-						z_position = 3.861f;
+						x_position = 3.861f;
 						}
 				
-			} else if (steerValue < -0.04f && z_position != -1.25f) {		
+			} else if (steerValue < -0.04f && x_position != -1.25f) {		
 					if (player.transform.position.x > -1.25f) {
 						zRotateSpeed = steerValue * rotateSpeed;
 						if (zRotateSpeed < -8) {
@@ -589,24 +589,24 @@ public class translate : MonoBehaviour {
 						childPlayer.eulerAngles = new Vector3(childPlayer.eulerAngles.x, childPlayer.eulerAngles.y, Mathf.LerpAngle(childPlayer.eulerAngles.z, zRotateSpeed, 8 * Time.deltaTime));
 						transform.eulerAngles = new Vector3 (this.transform.eulerAngles.x, Mathf.LerpAngle (this.transform.eulerAngles.y, zRotateSpeed, 5 * Time.deltaTime), this.transform.eulerAngles.z);						
 						player.transform.position += new Vector3 (steerSpeed * steerValue * (rotateSpeed - 49) * Time.deltaTime, 0, 0);
-						z_position = player.transform.position.x;
+						x_position = player.transform.position.x;
 					}else if(player.transform.position.x <-1.25){
 						player.transform.position = new Vector3(-1.25f,player.transform.position.y,player.transform.position.z);
-						z_position = -1.25f;
+						x_position = -1.25f;
 					}
 			} else {
 					childPlayer.eulerAngles = new Vector3 (childPlayer.eulerAngles.x, childPlayer.eulerAngles.y, Mathf.LerpAngle (childPlayer.eulerAngles.z, 0, 8 * Time.deltaTime));
 					transform.eulerAngles = new Vector3 (this.transform.eulerAngles.x, Mathf.LerpAngle (this.transform.eulerAngles.y, 0, 8 * Time.deltaTime), this.transform.eulerAngles.z);
-					// With no steering, the car's x is pinned to z_position. Code that moves the
-					// car sideways (a hit, a ramp, a revive) must update z_position, or the car
+					// With no steering, the car's x is pinned to x_position. Code that moves the
+					// car sideways (a hit, a ramp, a revive) must update x_position, or the car
 					// jumps back to the old lane.
-					player.transform.position = new Vector3 (z_position, player.transform.position.y, player.transform.position.z);
+					player.transform.position = new Vector3 (x_position, player.transform.position.y, player.transform.position.z);
 			}
 		} else {
 			steerValue = 0;
 			childPlayer.eulerAngles = new Vector3 (childPlayer.eulerAngles.x, childPlayer.eulerAngles.y, Mathf.LerpAngle (childPlayer.eulerAngles.z, 0, 8 * Time.deltaTime));
 			transform.eulerAngles = new Vector3 (this.transform.eulerAngles.x, Mathf.LerpAngle (this.transform.eulerAngles.y, 0, 8 * Time.deltaTime), this.transform.eulerAngles.z);
-			player.transform.position = new Vector3 (z_position, player.transform.position.y, player.transform.position.z);
+			player.transform.position = new Vector3 (x_position, player.transform.position.y, player.transform.position.z);
 		}
 	}
 	public void brakeEffectFtn() {
