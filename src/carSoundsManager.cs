@@ -33,7 +33,7 @@ public class carSoundsManager : MonoBehaviour {
 	/// <summary>
 	/// Only runs once the race has started; the engine loop is restarted whenever it has stopped.
 	/// </summary>
-	void manageENgineSound()
+	void manageEngineSound()
 	{	if(translate.startGame == true)
 		{
 		if(!engineSound.isPlaying)
@@ -58,6 +58,6 @@ public class carSoundsManager : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		manageENgineSound();
+		manageEngineSound();
 	}
 }

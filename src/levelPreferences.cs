@@ -10,7 +10,7 @@ public class levelPreferences : MonoBehaviour {
 		
 		// The level number is the first digit run in the object name, such as 3 from a name with
 		// 3; a name with no digits makes int.Parse throw.
-		levelNumberINT =int.Parse(Regex.Match(transform.name, @"\d+").Value);
+		levelNumber =int.Parse(Regex.Match(transform.name, @"\d+").Value);
 		
 		
 			// Level 1 is always unlocked.
@@ -23,7 +23,7 @@ public class levelPreferences : MonoBehaviour {
 				
 				
 				// A level counts as cleared when the next level has been unlocked.
-				if(PlayerPrefs.GetString("level"+ (levelNumberINT+1 )+"Unlocked").Equals("true"))
+				if(PlayerPrefs.GetString("level"+ (levelNumber+1 )+"Unlocked").Equals("true"))
 				star.sprite = cleared;
 				else
 				star.sprite = Uncleared;
@@ -43,6 +43,6 @@ public class levelPreferences : MonoBehaviour {
 	public GameObject lockImage;
 	public Sprite cleared;
 	public  Sprite Uncleared;
-	private int levelNumberINT;
+	private int levelNumber;
 	
 }

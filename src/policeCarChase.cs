@@ -126,8 +126,8 @@ public class policeCarChase : MonoBehaviour {
 		{
 			transform.position = Vector3.MoveTowards(transform.position,target.position,caughtSpeed*Time.deltaTime);
 			
-			float sepeed = caughtSpeed*Time.deltaTime;
-			child.localEulerAngles = new Vector3(child.localEulerAngles.x,Mathf.LerpAngle(child.localEulerAngles.y, rotateAngle, sepeed),child.localEulerAngles.z);
+			float step = caughtSpeed*Time.deltaTime;
+			child.localEulerAngles = new Vector3(child.localEulerAngles.x,Mathf.LerpAngle(child.localEulerAngles.y, rotateAngle, step),child.localEulerAngles.z);
 		}
 	}
 	
