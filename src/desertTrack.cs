@@ -12,7 +12,6 @@ public class desertTrack : MonoBehaviour {
 	private bool instantiate;
 	private bool triggered;
 	private Vector3 position = new Vector3(4.53f,0f,0f);
-	private GameObject trackfinale;
 	// Use this for initialization
 	void Awake () {
 	
@@ -48,18 +47,14 @@ public class desertTrack : MonoBehaviour {
 	if(tunnel==true)
 	{
 	
-	trackfinale =(GameObject)Track.GetValue(0);
-
-	trackfinale.transform.position = new Vector3 (position.x,position.y,endPoint);
+	Track[0].transform.position = new Vector3 (position.x,position.y,endPoint);
 
 	}
 	else if(tunnel==false)
 	{
 	
 
-		trackfinale =(GameObject)Track.GetValue(1);
-	
-		trackfinale.transform.position = new Vector3 (position.x,position.y,endPoint);
+		Track[1].transform.position = new Vector3 (position.x,position.y,endPoint);
 	}
 	// Alternate between the two sections so the one behind the player is always the one moved.
 	tunnel =!tunnel;
@@ -81,9 +76,7 @@ void  OnTriggerEnter ( Collider col  ){
 				if(tunnel==true)
 				{
 					
-					trackfinale =(GameObject)Track.GetValue(0);
-					
-					trackfinale.transform.position = new Vector3 (position.x,position.y,endPoint);
+					Track[0].transform.position = new Vector3 (position.x,position.y,endPoint);
 					
 					tunnel =!tunnel;
 				}
@@ -91,9 +84,7 @@ void  OnTriggerEnter ( Collider col  ){
 				{
 					
 					
-					trackfinale =(GameObject)Track.GetValue(1);
-					
-					trackfinale.transform.position = new Vector3 (position.x,position.y,endPoint);
+					Track[1].transform.position = new Vector3 (position.x,position.y,endPoint);
 					
 					tunnel =!tunnel;
 				}

@@ -54,7 +54,6 @@ public class translate : MonoBehaviour {
 	public bool headlightOn;
 	TrafficControl trafficScript;
 	public float healthPerHit;
-	float startedValue;
 	bool level5;
 	bool endit;
 	public levelsManager levelsScript;
@@ -69,13 +68,11 @@ public class translate : MonoBehaviour {
 			ramps = twoWaysRamps;
 		}
 		rampOnce = true;
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		// Nitro is set to 1 on every load, so the check below against 0 is never true at this
 		// point.
 		PlayerPrefs.SetInt ("nitros", 1);
-		startedValue = (float)PlayerPrefs.GetInt ("nitros");
-		
-		if (startedValue == 0) {
+		if (PlayerPrefs.GetInt ("nitros") == 0) {
 			nitroImage.fillAmount = 0;
 		}
 		level5 = false;
@@ -94,7 +91,7 @@ public class translate : MonoBehaviour {
 		startGame = false;
 		brakeEffectOnce = true;
 		applyingBrake = false;
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		speed_now = translateSpeed;
 		x_position = transform.position.x;
 		StartCoroutine ("increaseSpeed", 2f);
@@ -125,7 +122,7 @@ public class translate : MonoBehaviour {
 		hornSound.gameObject.SetActive (false);
 		headlights.SetActive (false);
 
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		speed_now = translateSpeed;
 		x_position = player.transform.position.x;
 		startGame = true;
@@ -394,17 +391,15 @@ public class translate : MonoBehaviour {
 	public void HitFtn() {
 		this.cameraShake.shakeCameraEffect ();
 	}
-	int random;
 	public void crashFtn() {
 		isDead = true;
 		// A normal crash applies only when the car was not caught, the timer has not run out and
 		// the level is not clear. A timer-out plays a brake-to-stop instead, and both schedule
 		// revive.
 		if (!isCaught && !timerOver && !levelClear) {
-			random = Random.Range(0,10) ;
 			// An even roll from 0 to 9 gives a plain crash with the game-over camera, and an odd
 			// roll explodes. Each is a 50% chance.
-			if(random % 2 == 0) {
+			if(Random.Range(0,10) % 2 == 0) {
 				speed_now = 0;
 				gameOverCam.gameOverCamera();
 			}else {
@@ -416,9 +411,8 @@ public class translate : MonoBehaviour {
 			}
 
 			brokenglassImage.SetActive(true);
-			reviveTime = 1.5f;
 			transform.audio.PlayOneShot(crashSound);
-			Invoke("revive",reviveTime);
+			Invoke("revive",1.5f);
 		}
 		if (timerOver) {	
 			StartCoroutine("decreaseSpeed");
@@ -431,8 +425,7 @@ public class translate : MonoBehaviour {
 			}
 			brakeLights.SetActive(true);
 			childPlayer.localEulerAngles = new Vector3(Mathf.LerpAngle(childPlayer.localEulerAngles.x,3,5*Time.deltaTime),childPlayer.localEulerAngles.y,childPlayer.localEulerAngles.z);
-			reviveTime = 1.0f;
-			Invoke("revive",reviveTime);
+			Invoke("revive",1.0f);
 		}
 		if (isCaught ){
 			if(brakeEffectOnce){
@@ -458,7 +451,6 @@ public class translate : MonoBehaviour {
 			transform.localEulerAngles = new Vector3(transform.localEulerAngles.x, Mathf.LerpAngle(transform.localEulerAngles.y,rotateAngle,step), transform.localEulerAngles.z);
 				}
 	}
-	float reviveTime;
 	void revive() {
 		gameMode = "Revive";
 		GUIScript.reviveFtn();
