@@ -2,10 +2,10 @@ using UnityEngine;
 using UnityStandIn;
 using Xunit;
 
-// One test a job of ../shared/JOBS.md, as the player sees it.
+// One test for each thing the game offers, as the player sees it.
 public class JobTests {
 	[Fact]
-	public void Job01_RaceStartsAfterTheLightsAndSpeedBuildsToMax () {
+	public void RaceStartsAfterTheLightsAndSpeedBuildsToMax () {
 		Race race = Game.Race ("Levels", 3, false);
 		translate car = race.car;
 		Assert.False (translate.startGame);
@@ -17,16 +17,16 @@ public class JobTests {
 		Assert.True (car.transform.position.z > z + 2 * speed);
 		Assert.NotEqual (wheel, car.wheelFL.localEulerAngles.x);
 		Game.Run (20);
-		Assert.Equal (38, car.speed_now);
+		Assert.Equal (car.max_speed, car.speed_now);
 		Assert.Equal (-8, car.cameraScipt.transform.position.z - car.transform.position.z, 3);
-		Assert.Equal (38 * 4 - 144, car.speedometerNeedle.transform.localEulerAngles.z, 2);
+		Assert.Equal (car.max_speed * 4 - 144, car.speedometerNeedle.transform.localEulerAngles.z, 2);
 		carSoundsManager sounds = car.GetComponent<carSoundsManager> ();
 		Assert.True (sounds.engineSound.isPlaying);
 		Assert.Equal (1.05f, sounds.engineSound.pitch);
 	}
 
 	[Fact]
-	public void Job02_TiltSteersWithinTheRoad () {
+	public void TiltSteersWithinTheRoad () {
 		Race race = Game.Race ("Levels", 3, false);
 		Game.Run (3.1f);
 		Input.acceleration = new Vector3 (1, 0, 0);
@@ -38,7 +38,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job03_BrakeHeldAndReleased () {
+	public void BrakeHeldAndReleased () {
 		Race race = Game.Race ("Levels", 3, false);
 		translate car = race.car;
 		Game.Run (25);
@@ -56,7 +56,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job04_BoostHeldAndReleased () {
+	public void BoostHeldAndReleased () {
 		Race race = Game.Race ("Levels", 3, false);
 		translate car = race.car;
 		Game.Run (25);
@@ -67,17 +67,17 @@ public class JobTests {
 		car.boostEndFtn ();
 		Assert.True (Camera (race).IsPlaying ("normalView"));
 		Game.Run (3);
-		Assert.Equal (38, car.speed_now);
+		Assert.Equal (car.max_speed, car.speed_now);
 	}
 
 	[Fact]
-	public void Job05_NitroDrainsTheBarAndEndsByItself () {
+	public void NitroDrainsTheBarAndEndsByItself () {
 		Race race = Game.Race ("Levels", 3, false);
 		translate car = race.car;
 		Game.Run (10);
 		car.nitroFtn ();
 		Game.Run (0.5f);
-		Assert.True (car.speed_now >= 70);
+		Assert.True (car.speed_now >= car.nitroSpeed);
 		Assert.True (car.camScript.enabled);
 		Assert.True (car.boostEffect.activeSelf);
 		Assert.True (car.nitroImage.fillAmount < 0.95f);
@@ -89,7 +89,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job06_HornMovesTheCarAheadOutOfTheLane () {
+	public void HornMovesTheCarAheadOutOfTheLane () {
 		Race race = Game.Race ("Levels", 3);
 		Game.Run (3.1f);
 		GameObject ahead = Game.Traffic ("traffic car 3");
@@ -113,7 +113,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job07_RampJumpAndLanding () {
+	public void RampJumpAndLanding () {
 		Race race = Game.Race ("Levels", 3, false);
 		translate car = race.car;
 		Assert.True (Game.Until (() => car.AirTimeStarted, 30));
@@ -131,7 +131,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job08_SideHitSlidesALaneAndCostsHealth () {
+	public void SideHitSlidesALaneAndCostsHealth () {
 		Race race = Game.Race ("Levels", 3);
 		translate car = race.car;
 		Game.Run (3.1f);
@@ -149,7 +149,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job08_CrashIntoACarEndsInTheReviveOffer () {
+	public void CrashIntoACarEndsInTheReviveOffer () {
 		Race race = Game.Race ("Levels", 3);
 		translate car = race.car;
 		Game.Run (3.1f);
@@ -163,7 +163,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job09_ReviveOrGiveUp () {
+	public void ReviveOrGiveUp () {
 		Race race = Game.Race ("Levels", 3);
 		translate car = race.car;
 		Game.Run (3.1f);
@@ -194,7 +194,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job10_WallScrapeSparksSmokeAndShake () {
+	public void WallScrapeSparksSmokeAndShake () {
 		Race race = Game.Race ("Levels", 3, false);
 		translate car = race.car;
 		Game.Run (10);
@@ -222,7 +222,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job11_CarChoiceKeepsTheSavedCar () {
+	public void CarChoiceKeepsTheSavedCar () {
 		PlayerPrefs.DeleteAll ();
 		PlayerPrefs.SetString ("selectedCar", "blue");
 		Race race = Scenes.LoadRace ();
@@ -235,7 +235,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job12_OneOrTwoWayTraffic () {
+	public void OneOrTwoWayTraffic () {
 		PlayerPrefs.DeleteAll ();
 		PlayerPrefs.SetString ("Way", "oneWay");
 		Scenes.LoadRace ();
@@ -252,7 +252,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job13_RoadSectionsLeapfrogAhead () {
+	public void RoadSectionsLeapfrogAhead () {
 		Race race = Game.Race ("Levels", 3, false);
 		desertTrack track = race.car.GetComponent<desertTrack> ();
 		Assert.True (Game.Until (() => race.car.transform.position.z > 145, 20));
@@ -262,7 +262,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job14_SoundAndMusicVolumesFromTheSettings () {
+	public void SoundAndMusicVolumesFromTheSettings () {
 		PlayerPrefs.DeleteAll ();
 		PlayerPrefs.SetFloat ("soundValue", 0.4f);
 		PlayerPrefs.SetFloat ("musicValue", 0.7f);
@@ -276,7 +276,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job15_TimedLevelRunsOutAndReviveGivesMoreTime () {
+	public void TimedLevelRunsOutAndReviveGivesMoreTime () {
 		Race race = Game.Race ("Levels", 2, false);
 		levelsManager levels = race.levels;
 		Assert.True (levels.timeLeftPanel.activeSelf);
@@ -299,7 +299,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job16_PassingTheCheckpointWithoutAnArrestIsGameOver () {
+	public void PassingTheCheckpointWithoutAnArrestIsGameOver () {
 		Race race = Game.Race ("Levels", 3, false);
 		levelsManager levels = race.levels;
 		Assert.Equal (4000, levels.checkPointGameObject.position.z);
@@ -314,7 +314,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job17_GangsterArrestClearsTheLevel () {
+	public void GangsterArrestClearsTheLevel () {
 		Race race = Game.Race ("Levels", 3, false);
 		Game.PullAlongside (race);
 		Assert.True (Game.Until (() => race.gangsterWarning.warningText.gameObject.activeSelf, 2));
@@ -328,7 +328,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job18_Level6PaysWithAFullHealthBar () {
+	public void Level6PaysWithAFullHealthBar () {
 		Race race = Game.Race ("Levels", 6, false);
 		Game.PullAlongside (race);
 		Assert.True (Game.Until (() => race.gui.levelClearPanel.activeSelf, 15));
@@ -336,7 +336,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job19_Level7Intro () {
+	public void Level7Intro () {
 		Race race = Game.Race ("Levels", 7);
 		startManagerLevel7 intro = race.intro;
 		Game.Run (2);
@@ -355,7 +355,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job20_PoliceChaseArrestsAndGettingAheadCancels () {
+	public void PoliceChaseArrestsAndGettingAheadCancels () {
 		Race race = Game.Race ("Chase", 0, false);
 		Assert.True (Game.Until (() => race.police.warningText.gameObject.activeSelf, 5));
 		race.car.nitroFtn ();
@@ -374,7 +374,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job21_LevelSelectShowsLocksAndStars () {
+	public void LevelSelectShowsLocksAndStars () {
 		PlayerPrefs.DeleteAll ();
 		PlayerPrefs.SetString ("level2Unlocked", "true");
 		Menu menu = Scenes.LoadMenu ();
@@ -386,7 +386,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job22_MenuSoundsAtFullVolumeUntilSaved () {
+	public void MenuSoundsAtFullVolumeUntilSaved () {
 		PlayerPrefs.DeleteAll ();
 		Assert.Equal (1, Scenes.LoadMenu ().sounds.police.audio.volume);
 		PlayerPrefs.SetFloat ("soundValue", 0.3f);
@@ -394,7 +394,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job23_CloudDriftsRightThenLeft () {
+	public void CloudDriftsRightThenLeft () {
 		Menu menu = Scenes.LoadMenu ();
 		float x = menu.cloud.position.x;
 		Game.Run (10);
@@ -404,7 +404,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job24_PushNotificationFlagsAreDistinctBits () {
+	public void PushNotificationFlagsAreDistinctBits () {
 		Assert.False ((AdColony.PubServicesPushNotificationType.Badge | AdColony.PubServicesPushNotificationType.Sound).HasFlag (AdColony.PubServicesPushNotificationType.Alert));
 	}
 
