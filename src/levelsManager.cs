@@ -48,11 +48,11 @@ public class levelsManager : MonoBehaviour {
 	private int mins;
 	private int secs;
 	private bool timeOverOnce;
-	private bool istriggered;
+	private bool rewardOnce;
 	void Start () {
 		triggered =false;
 		timeOverOnce = true;
-		istriggered = true;
+		rewardOnce = true;
 		// Outside Levels mode the checkpoint and map are hidden and this script is disabled for
 		// the rest of the run.
 		if (PlayerPrefs.GetString("Mode").Equals("Levels")==true)
@@ -259,10 +259,10 @@ public class levelsManager : MonoBehaviour {
 			
 		}else{
 			
-			// istriggered lets the reward be paid at most once per run.
-			if(istriggered  )
+			// rewardOnce lets the reward be paid at most once per run.
+			if(rewardOnce  )
 			{
-				istriggered = false;
+				rewardOnce = false;
 				
 				if(PlayerPrefs.GetInt("levels")==1)
 				{
